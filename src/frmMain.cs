@@ -195,6 +195,12 @@ namespace DordaNia.iContact.WinClient
         /// </summary>
         internal DialogResult ShowLogin(string captchaToken)
         {
+            // The loading thread asks too: the dialog opens on the window's thread and the
+            // loading thread waits for the answer.
+            if (this.InvokeRequired)
+            {
+                return (DialogResult)this.Invoke(new Func<string, DialogResult>(ShowLogin), captchaToken);
+            }
             if (frmLogin.Show(captchaToken) == DialogResult.OK)
             {
                 _service.setUserCredentials(LoginManager.Username, LoginManager.Password);
@@ -225,6 +231,11 @@ namespace DordaNia.iContact.WinClient
         {
             frmCheckForUpdates.CheckforUpdates();
 
+            // Created before the window is sized: under Mono the resize already focuses the search
+            // box, and its Enter lists the contacts.
+            _allcontacts = new ContactCollection();
+            _displayedContacts = new ContactCollection();
+
             this.Width = Settings.Default.WindowW;
             this.Height = Settings.Default.WindowH;
 
@@ -246,8 +257,6 @@ namespace DordaNia.iContact.WinClient
             // The service is created with the application name and version string used for
             // requests.
             _service = new ContactsService(assemblyName);
-            _allcontacts = new ContactCollection();
-            _displayedContacts = new ContactCollection();
 
             LoginManager.Load();
 
@@ -851,6 +860,51 @@ namespace DordaNia.iContact.WinClient
             }
         }
 
+        private void ShowItemsInGroup<T>(string defaultName, GroupControl group, ExtensionCollection<T> items) where T : CommonAttributesElement
+        {
+            group.SuspendLayout();
+            try
+            {
+                group.Controls.Clear();
+                // Rows start 23 pixels down so they sit below the group caption.
+                int top = 23;
+                foreach (T item in items)
+                {
+                    ExLabelControl lbl = new ExLabelControl();
+                    lbl.Text = this.ItemName(defaultName, item);
+                    lbl.Left = 5;
+                    lbl.RoundColor = Color.DarkGray;
+                    lbl.Top = top;
+                    lbl.Tag = item;
+                    lbl.Click += new EventHandler(lblKey_Click);
+                    lbl.DisplayDropDown = true;
+
+                    group.Controls.Add(lbl);
+
+                    // The primary item is shown in bold.
+                    if (item.Primary)
+                    {
+                        lbl.Font = new Font(lbl.Font, lbl.Font.Style | FontStyle.Bold);
+                    }
+
+                    LabelControl lblValue = new LabelControl();
+                    lblValue.Text = item.Value;
+                    lblValue.Left = lbl.Right + 10;
+                    lblValue.Top = top;
+                    group.Controls.Add(lblValue);
+                    // Each row is as high as its taller label, so a value of several lines does
+                    // not run into the next row.
+                    top += Math.Max(lbl.Height, lblValue.Height) + 5;
+                }
+
+                group.Height = top;
+            }
+            finally
+            {
+                group.ResumeLayout();
+            }
+        }
+
         private void DisplayContact(DLContact contact)
         {
             this.SuspendLayout();
@@ -1165,6 +1219,11 @@ namespace DordaNia.iContact.WinClient
 
         internal void ShowMessage(string message, string title, MessageBoxIcon icon, MessageBoxButtons buttons)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new Action<string, string, MessageBoxIcon, MessageBoxButtons>(ShowMessage), message, title, icon, buttons);
+                return;
+            }
             // While in the tray, messages appear as a balloon tip for 5 seconds instead of a modal
             // box. Question maps to Info.
             if (!_runMinimised)
