@@ -1211,9 +1211,11 @@ namespace DordaNia.iContact.WinClient
 
         private void BringBack()
         {
-            _runMinimised = false;
             Show();
             this.WindowState = FormWindowState.Normal;
+            // Last: under Mono, showing the minimised form raises Resize, which marks it as in
+            // the tray again.
+            _runMinimised = false;
             trayIcon.Visible = false;
         }
 
