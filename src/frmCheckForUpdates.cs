@@ -23,39 +23,38 @@ namespace DordaNia.iContact.WinClient
         /// </summary>
         public static void CheckforUpdates()
         {
-            string updateUrl = Settings.Default.UpdateUrl;
-            if (string.IsNullOrEmpty(updateUrl))
+            if (!string.IsNullOrEmpty(Settings.Default.UpdateUrl))
             {
-                return;
+                ThreadPool.QueueUserWorkItem(ReadUpdate, SynchronizationContext.Current);
             }
+        }
 
-            SynchronizationContext uiContext = SynchronizationContext.Current;
-            ThreadPool.QueueUserWorkItem(state =>
-                                             {
-                                                 try
-                                                 {
-                                                     string[] lines;
-                                                     using (WebClient client = new WebClient())
-                                                     {
-                                                         lines = client.DownloadString(updateUrl).Split('\n');
-                                                     }
-                                                     Version newest = new Version(lines[0].Trim());
-                                                     Version running = Assembly.GetExecutingAssembly().GetName().Version;
-                                                     if (newest > running)
-                                                     {
-                                                         uiContext.Post(delegate
-                                                                            {
-                                                                                frmCheckForUpdates update = new frmCheckForUpdates();
-                                                                                update.lblMessage.Text = string.Format("iContact {0} is available. This is {1}.", newest, running);
-                                                                                update.lnkDownload.Text = lines[1].Trim();
-                                                                                update.Show();
-                                                                            }, null);
-                                                     }
-                                                 }
-                                                 catch (Exception)
-                                                 {
-                                                 }
-                                             });
+        private static void ReadUpdate(object uiContext)
+        {
+            try
+            {
+                string[] lines;
+                using (WebClient client = new WebClient())
+                {
+                    lines = client.DownloadString(Settings.Default.UpdateUrl).Split('\n');
+                }
+                Version newest = new Version(lines[0].Trim());
+                Version running = Assembly.GetExecutingAssembly().GetName().Version;
+                if (newest > running)
+                {
+                    ((SynchronizationContext)uiContext).Post(delegate
+                                                                 {
+                                                                     frmCheckForUpdates update = new frmCheckForUpdates();
+                                                                     update.lblMessage.Text = string.Format("iContact {0} is available. This is {1}.", newest, running);
+                                                                     update.lnkDownload.Text = lines[1].Trim();
+                                                                     update.Show();
+                                                                 }, null);
+                }
+            }
+            catch (Exception)
+            {
+                // An update text that can't be read is not worth troubling the user with.
+            }
         }
 
         private void btnClose_Click(object sender, EventArgs e)

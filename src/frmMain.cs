@@ -289,8 +289,9 @@ namespace DordaNia.iContact.WinClient
             }
 
             // Loading starts only after the credentials have been set above, and runs on a pool
-            // thread.
-            this.LoadAllContacts(true);
+            // thread. It is posted: under Mono the window knows its thread, which InvokeRequired
+            // compares with, only once Load has returned.
+            this.BeginInvoke(new Action<bool>(LoadAllContacts), true);
 
             edtSearch.Focus();
         }

@@ -63,6 +63,7 @@ namespace DordaNia.iContact.WinClient.Tests
                 Enumerable.Range(1, 120).Reverse().Select(i => new XElement(atom + "entry",
                     new XElement(atom + "title", (i % 2 == 0 ? "contact " : "Contact ") + i.ToString("000"))))).Save(dataFile);
             _server = Session.Serve(dataFile);
+            File.Delete(dataFile);
             _main = Session.Show();
 
             Assert.Equal("120 contacts", Text("lblContactCount"));
@@ -231,6 +232,7 @@ namespace DordaNia.iContact.WinClient.Tests
                 Assert.Equal("http://example.com/iContact", Session.Find<Control>(update, "lnkDownload").Text);
                 update.Close();
             }
+            File.Delete(updateFile);
         }
     }
 }
