@@ -62,6 +62,10 @@ namespace DordaNia.iContact.WinClient
         private bool _runMinimised = false;
         private bool _connectionIssue = false;
         private bool _forceClose = false;
+        /// <summary>
+        /// Counts the forced loads, so that a load that a newer one has replaced adds no more pages.
+        /// </summary>
+        private int _loadNumber = 0;
         private MinimiseOnCloseOptions _minimiseOnClose = MinimiseOnCloseOptions.No;
         /// <summary>
         /// Replaced on every FuzzyFind call from Settings.Default.FuzzySearch, so this initial
@@ -215,8 +219,8 @@ namespace DordaNia.iContact.WinClient
             }
             else
             {
-                // A cancelled login marks a connection issue, which ends the page-loading loop in
-                // LoadAllContacts.
+                // A cancelled login marks a connection issue, which ends the login retries in
+                // DoLoadContactsByPage and the page-loading loop in LoadAllContacts.
                 _connectionIssue = true;
                 return DialogResult.Cancel;
             }
@@ -320,7 +324,7 @@ namespace DordaNia.iContact.WinClient
 
         private void LoadContactsByPage(int page)
         {
-            ThreadPool.QueueUserWorkItem(state => DoLoadContactsByPage(page));
+            ThreadPool.QueueUserWorkItem(state => DoLoadContactsByPage(page, _loadNumber));
         }
 
         public void LoadAllContacts(bool forceLoad)
@@ -328,8 +332,9 @@ namespace DordaNia.iContact.WinClient
             if (forceLoad)
             {
                 // A forced reload empties both lists and unbinds the list box, so stale contacts
-                // are not shown beside the new pages.
+                // are not shown beside the new pages. A load still under way stops adding pages.
                 _loadedAll = false;
+                _loadNumber++;
 
                 _allcontacts.Clear();
                 _displayedContacts.Clear();
@@ -338,6 +343,7 @@ namespace DordaNia.iContact.WinClient
 
             // Runs off the UI thread. Every control access below is marshalled through Invoke when
             // needed.
+            int loadNumber = _loadNumber;
             ThreadPool.QueueUserWorkItem(state =>
                                              {
                                                  if (this.InvokeRequired)
@@ -353,11 +359,12 @@ namespace DordaNia.iContact.WinClient
                                                  {
                                                      int page = 0;
                                                      // Pages are fetched in order until an empty page
-                                                     // sets _loadedAll or a failure sets
-                                                     // _connectionIssue.
-                                                     while (!_loadedAll && !_connectionIssue)
+                                                     // sets _loadedAll, a failure sets
+                                                     // _connectionIssue or a forced reload replaces
+                                                     // this load.
+                                                     while (!_loadedAll && !_connectionIssue && loadNumber == _loadNumber)
                                                      {
-                                                         this.DoLoadContactsByPage(page);
+                                                         this.DoLoadContactsByPage(page, loadNumber);
                                                          page++;
                                                      }
                                                  }
@@ -382,7 +389,7 @@ namespace DordaNia.iContact.WinClient
                                                  // Reselects the contact saved at last close, found
                                                  // by its self URI. This happens only once loading
                                                  // has finished.
-                                                 if (!string.IsNullOrEmpty(Settings.Default.LastContact))
+                                                 if (loadNumber == _loadNumber && !string.IsNullOrEmpty(Settings.Default.LastContact))
                                                  {
                                                      DLContact lastContact = _allcontacts.FindBySelfUri(Settings.Default.LastContact);
                                                      if (lastContact != null)
@@ -413,7 +420,7 @@ namespace DordaNia.iContact.WinClient
             }
         }
 
-        private void DoLoadContactsByPage(int page)
+        private void DoLoadContactsByPage(int page, int loadNumber)
         {
             if (!_loadedAll)
             {
@@ -427,8 +434,9 @@ namespace DordaNia.iContact.WinClient
                 bool retry = false;
                 ContactsFeed feed = null;
                 // retry becomes true only on success. Captcha and credential errors show the login
-                // and try again, while a request error reports the failure and leaves the loop.
-                while (!retry)
+                // and try again until it is cancelled, while a request error reports the failure
+                // and leaves the loop.
+                while (!retry && !_connectionIssue)
                 {
                     try
                     {
@@ -468,64 +476,82 @@ namespace DordaNia.iContact.WinClient
                         picConntection.Image = Resources.earth_connection;
                     }
 
-                    // An empty page is the only signal that all contacts have been read.
-                    if (feed.Entries.Count == 0)
+                    // The page is added on the window's thread, where the lists are also searched
+                    // and cleared, and only while no forced reload has replaced this load.
+                    ThreadStart addPage = delegate()
                     {
-                        _loadedAll = true;
-                    }
-                    else
-                    {
-                        foreach (ContactEntry contact in feed.Entries)
+                        if (loadNumber != _loadNumber)
                         {
-                            _allcontacts.Add(new DLContact(contact));
+                            return;
                         }
 
-                        lstContacts.BeginUpdate();
-                        try
+                        // An empty page is the only signal that all contacts have been read.
+                        if (feed.Entries.Count == 0)
                         {
-                            // The displayed list is rebuilt from all contacts after each page and
-                            // re-sorted, so a partly loaded list stays ordered.
-                            _displayedContacts.Clear();
-                            _displayedContacts.AddRange(_allcontacts);
-                            _displayedContacts.Sort();
-
-                            if (!string.IsNullOrEmpty(edtSearch.Text.Trim()))
+                            _loadedAll = true;
+                        }
+                        else
+                        {
+                            foreach (ContactEntry contact in feed.Entries)
                             {
-                                // When a search is active, FindContacts replaces
-                                // _displayedContacts with the filtered set before it is bound.
-                                this.FindContacts(edtSearch.Text);
+                                _allcontacts.Add(new DLContact(contact));
                             }
 
-                            if (this.InvokeRequired)
+                            lstContacts.BeginUpdate();
+                            try
                             {
-                                ThreadStart invoker = delegate()
+                                // The displayed list is rebuilt from all contacts after each page
+                                // and re-sorted, so a partly loaded list stays ordered.
+                                _displayedContacts.Clear();
+                                _displayedContacts.AddRange(_allcontacts);
+                                _displayedContacts.Sort();
+
+                                if (!string.IsNullOrEmpty(edtSearch.Text.Trim()))
+                                {
+                                    // When a search is active, FindContacts replaces
+                                    // _displayedContacts with the filtered set before it is bound.
+                                    this.FindContacts(edtSearch.Text);
+                                }
+
+                                if (this.InvokeRequired)
+                                {
+                                    ThreadStart invoker = delegate()
+                                    {
+                                        lstContacts.DataSource = _displayedContacts;
+                                        lblContactCount.Text = ContactCountString();
+                                    };
+                                    this.Invoke(invoker);
+                                }
+                                else
                                 {
                                     lstContacts.DataSource = _displayedContacts;
                                     lblContactCount.Text = ContactCountString();
-                                };
-                                this.Invoke(invoker);
+                                }
                             }
-                            else
+                            finally
                             {
-                                lstContacts.DataSource = _displayedContacts;
-                                lblContactCount.Text = ContactCountString();
-                            }
-                        }
-                        finally
-                        {
-                            if (this.InvokeRequired)
-                            {
-                                ThreadStart invoker = delegate()
+                                if (this.InvokeRequired)
+                                {
+                                    ThreadStart invoker = delegate()
+                                    {
+                                        lstContacts.EndUpdate();
+                                    };
+                                    this.Invoke(invoker);
+                                }
+                                else
                                 {
                                     lstContacts.EndUpdate();
-                                };
-                                this.Invoke(invoker);
-                            }
-                            else
-                            {
-                                lstContacts.EndUpdate();
+                                }
                             }
                         }
+                    };
+                    if (this.InvokeRequired)
+                    {
+                        this.Invoke(addPage);
+                    }
+                    else
+                    {
+                        addPage();
                     }
                 }
                 else
@@ -783,12 +809,30 @@ namespace DordaNia.iContact.WinClient
             return itemName;
         }
 
+        /// <summary>
+        /// Disposes the rows of a group, which removes them and frees their handles, and the bold
+        /// fonts that the primary rows were given.
+        /// </summary>
+        private void DisposeGroupItems(GroupControl group)
+        {
+            while (group.Controls.Count > 0)
+            {
+                Control item = group.Controls[0];
+                Font font = item.Font;
+                item.Dispose();
+                if (font != group.Font)
+                {
+                    font.Dispose();
+                }
+            }
+        }
+
         private void ShowEmailsInGroup<T>(string defaultName, GroupControl group, ExtensionCollection<T> items) where T : EMail
         {
             group.SuspendLayout();
             try
             {
-                group.Controls.Clear();
+                this.DisposeGroupItems(group);
                 // Rows start 23 pixels down so they sit below the group caption.
                 int top = 23;
                 foreach (T email in items)
@@ -866,7 +910,7 @@ namespace DordaNia.iContact.WinClient
             group.SuspendLayout();
             try
             {
-                group.Controls.Clear();
+                this.DisposeGroupItems(group);
                 // Rows start 23 pixels down so they sit below the group caption.
                 int top = 23;
                 foreach (T item in items)
@@ -913,13 +957,14 @@ namespace DordaNia.iContact.WinClient
             {
                 int top = lblTitle.Bottom + 2;
 
-                // Walks backwards so that RemoveAt does not skip controls when indexes shift. Only
-                // labels tagged with an Organization are removed.
+                // Walks backwards so that removing does not skip controls when indexes shift. Only
+                // labels tagged with an Organization are removed, and disposing them removes them
+                // and frees their handles.
                 for (int i = lblTitle.Parent.Controls.Count - 1; i >= 0; i--)
                 {
                     if (lblTitle.Parent.Controls[i].Tag is Organization)
                     {
-                        lblTitle.Parent.Controls.RemoveAt(i);
+                        lblTitle.Parent.Controls[i].Dispose();
                     }
                 }
 
@@ -1098,7 +1143,10 @@ namespace DordaNia.iContact.WinClient
                     {
                         System.Diagnostics.Process.Start(string.Format("http://maps.google.com/maps?q={0}", address));
                     }
-                    catch { }
+                    catch
+                    {
+                        ShowMessage("Unable to find default web browser", "Error Showing Map", MessageBoxIcon.Error, MessageBoxButtons.OK);
+                    }
                 }
             }
         }
@@ -1322,7 +1370,9 @@ namespace DordaNia.iContact.WinClient
             frmSettings settings = new frmSettings(this);
             if (settings.ShowDialog() == DialogResult.OK)
             {
-                // Accepted settings trigger a full reload and rereading of the close behaviour.
+                // Accepted settings trigger a full reload and rereading of the close behaviour. The
+                // reload tries again after an earlier failure or a cancelled login.
+                _connectionIssue = false;
                 this.LoadAllContacts(true);
                 _minimiseOnClose = (MinimiseOnCloseOptions)Enum.Parse(typeof(MinimiseOnCloseOptions), Settings.Default.MinimiseOnClose);
             }

@@ -1,12 +1,14 @@
 namespace DordaNia.iContact.WinClient.Tests
 {
     using System;
+    using System.Drawing;
     using System.IO;
     using System.Linq;
     using System.Net;
     using System.Windows.Forms;
     using System.Xml.Linq;
     using DordaNia.iContact.WinClient.Properties;
+    using Google.GData.Extensions;
     using Xunit;
 
     public class MainWindowTests : IDisposable
@@ -64,7 +66,23 @@ namespace DordaNia.iContact.WinClient.Tests
                     new XElement(atom + "title", (i % 2 == 0 ? "contact " : "Contact ") + i.ToString("000"))))).Save(dataFile);
             _server = Session.Serve(dataFile);
             File.Delete(dataFile);
-            _main = Session.Show();
+            _main = new frmMain();
+            // A forced reload once the first page is listed starts over, and the load it
+            // replaces adds no more pages.
+            Control count = Session.Find<Control>(_main, "lblContactCount");
+            bool reloaded = false;
+            count.TextChanged += delegate
+                                     {
+                                         if (count.Text == "50 contacts" && !reloaded)
+                                         {
+                                             reloaded = true;
+                                             _main.BeginInvoke(new Action<bool>(_main.LoadAllContacts), true);
+                                         }
+                                     };
+            _main.Show();
+            Session.Pump(() => reloaded && count.Text == "120 contacts");
+            DateTime settled = DateTime.Now.AddMilliseconds(500);
+            Session.Pump(() => DateTime.Now > settled);
 
             Assert.Equal("120 contacts", Text("lblContactCount"));
             ListBox list = Session.Find<ListBox>(_main, "lstContacts");
@@ -86,6 +104,12 @@ namespace DordaNia.iContact.WinClient.Tests
 
             Assert.True(reportedOnWindowThread);
             Assert.Empty(Session.Find<ListBox>(_main, "lstContacts").Items);
+
+            // Once the server is there, accepting the settings loads the contacts.
+            _server = ContactsServer.Program.Start(new Uri(Environment.GetEnvironmentVariable("GDATA_BASE_URL")).Port, Session.SampleData);
+            Session.Answer("frmSettings", f => Session.Click(f, "btnOK"));
+            Session.Click(_main, "btnSettings");
+            Session.Pump(() => Text("lblContactCount") == "8 contacts" && !Session.Find<Control>(_main, "picWait1").Visible);
         }
 
         [Fact]
@@ -106,7 +130,16 @@ namespace DordaNia.iContact.WinClient.Tests
             Assert.True(address[2].Top > address[1].Bottom);
             Assert.StartsWith("Met at the spring fair.", Text("lblNotes"));
 
+            // The next contact's rows replace the old ones, which are disposed with their bold fonts.
+            Control[] oldRows = _main.Controls.Find("scrollArea", true)[0].Controls.Cast<Control>().Where(c => c.Tag is Organization)
+                .Concat(phones.Controls.Cast<Control>()).ToArray();
+            Font bold = phones.Controls[0].Font;
             ListBox list = Session.Find<ListBox>(_main, "lstContacts");
+            list.SelectedItem = list.Items.Cast<DLContact>().Single(c => c.ToString() == "Catherine Bell");
+            Session.Pump(() => Text("lblTitle") == "Catherine Bell");
+            Assert.All(oldRows, c => Assert.True(c.IsDisposed));
+            Assert.Throws<ArgumentException>(() => bold.GetHeight());
+
             list.SelectedItem = list.Items.Cast<DLContact>().Single(c => c.ToString() == "Plumber");
             Session.Pump(() => Text("lblTitle") == "Plumber");
             Assert.All(new[] { "grpPhone", "grpEmail", "grpIMs", "grpAddress", "grpNotes" }, g => Assert.False(Session.Find<Control>(_main, g).Visible));
@@ -138,15 +171,20 @@ namespace DordaNia.iContact.WinClient.Tests
             Assert.Equal("sample", Settings.Default.Password);
         }
 
-        [Fact]
-        public void CancelledLoginLoadsNothing()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void CancelledLoginLoadsNothing(bool remembered)
         {
             _server = Session.Serve(Session.SampleData);
-            Session.Prepare(false);
+            // A remembered login that the server refuses asks too.
+            Session.Prepare(remembered);
+            Settings.Default.Password = "wrong";
             Session.Answer("frmLogin", f => Session.Click(f, "btnCancel"));
             _main = Session.Show();
 
             Assert.Empty(Session.Find<ListBox>(_main, "lstContacts").Items);
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is frmLogin);
         }
 
         [Fact]
