@@ -513,35 +513,12 @@ namespace DordaNia.iContact.WinClient
                                     this.FindContacts(edtSearch.Text);
                                 }
 
-                                if (this.InvokeRequired)
-                                {
-                                    ThreadStart invoker = delegate()
-                                    {
-                                        lstContacts.DataSource = _displayedContacts;
-                                        lblContactCount.Text = ContactCountString();
-                                    };
-                                    this.Invoke(invoker);
-                                }
-                                else
-                                {
-                                    lstContacts.DataSource = _displayedContacts;
-                                    lblContactCount.Text = ContactCountString();
-                                }
+                                lstContacts.DataSource = _displayedContacts;
+                                lblContactCount.Text = ContactCountString();
                             }
                             finally
                             {
-                                if (this.InvokeRequired)
-                                {
-                                    ThreadStart invoker = delegate()
-                                    {
-                                        lstContacts.EndUpdate();
-                                    };
-                                    this.Invoke(invoker);
-                                }
-                                else
-                                {
-                                    lstContacts.EndUpdate();
-                                }
+                                lstContacts.EndUpdate();
                             }
                         }
                     };
