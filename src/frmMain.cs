@@ -117,8 +117,7 @@ namespace DordaNia.iContact.WinClient
                 throw new ArgumentNullException("clientForm");
             try
             {
-                WINDOWPOS _winPos = new WINDOWPOS();
-                _winPos = (WINDOWPOS)Marshal.PtrToStructure(LParam, typeof(WINDOWPOS));
+                WINDOWPOS _winPos = (WINDOWPOS)Marshal.PtrToStructure(LParam, typeof(WINDOWPOS));
 
                 // A proposed x or y of exactly 0 leaves the structure untouched, so no edge
                 // snapping is done for that message.
@@ -211,7 +210,7 @@ namespace DordaNia.iContact.WinClient
 
                 if (LoginManager.CaptchaRequired)
                 {
-                    GDataGAuthRequestFactory authfactory = (_service.RequestFactory as GDataGAuthRequestFactory);
+                    GDataGAuthRequestFactory authfactory = _service.RequestFactory as GDataGAuthRequestFactory;
                     authfactory.CaptchaAnswer = LoginManager.CaptchaAnswer;
                     authfactory.CaptchaToken = LoginManager.CaptchaToken;
                 }
@@ -254,9 +253,7 @@ namespace DordaNia.iContact.WinClient
             _minimiseOnClose = (MinimiseOnCloseOptions)Enum.Parse(typeof(MinimiseOnCloseOptions), Settings.Default.MinimiseOnClose);
 
             string appName = "DordaNia-iContact";
-            string assemblyName = string.Empty;
-
-            assemblyName = string.Format("{0}-{1}", appName, "8.1.2.0");
+            string assemblyName = string.Format("{0}-{1}", appName, "8.1.2.0");
 
             // The service is created with the application name and version string used for
             // requests.
