@@ -179,7 +179,7 @@ namespace DordaNia.iContact.WinClient
             catch { }
         }
 
-        private void Form1_MouseMove(object sender, MouseEventArgs e)
+        private void frmMain_MouseMove(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
             {
@@ -263,7 +263,7 @@ namespace DordaNia.iContact.WinClient
 
             _searchDelayTimer = new Timer();
             _searchDelayTimer.Interval = Settings.Default.SearchDelay;
-            _searchDelayTimer.Tick += new EventHandler(_delayTimer_Tick);
+            _searchDelayTimer.Tick += new EventHandler(_searchDelayTimer_Tick);
 
             _listBoxDelayTimer = new Timer();
             _listBoxDelayTimer.Interval = Settings.Default.SearchDelay;
@@ -313,7 +313,7 @@ namespace DordaNia.iContact.WinClient
         /// <summary>
         /// Debounced search: runs once typing has paused for SearchDelay milliseconds.
         /// </summary>
-        private void _delayTimer_Tick(object sender, EventArgs e)
+        private void _searchDelayTimer_Tick(object sender, EventArgs e)
         {
             _searchDelayTimer.Stop();
             this.ShowContactList();
@@ -391,18 +391,18 @@ namespace DordaNia.iContact.WinClient
                                                      DLContact lastContact = _allcontacts.FindBySelfUri(Settings.Default.LastContact);
                                                      if (lastContact != null)
                                                      {
-                                                         ThreadStart invoker2 = delegate()
+                                                         ThreadStart selectLastContact = delegate()
                                                          {
                                                              lstContacts.SelectedItem = lastContact;
                                                              edtSearch.Focus();
                                                          };
                                                          if (this.InvokeRequired)
                                                          {
-                                                             this.Invoke(invoker2);
+                                                             this.Invoke(selectLastContact);
                                                          }
                                                          else
                                                          {
-                                                             invoker2();
+                                                             selectLastContact();
                                                          }
                                                      }
                                                  }
@@ -645,9 +645,9 @@ namespace DordaNia.iContact.WinClient
                 // Sound-alike matching compares the search text with the first and last name
                 // separately. A match on either one counts.
                 NameParser contactname = new NameParser(contact.Contact.Title.Text);
-                MatchRate matchrate1 = DoubleMetaphone.Match(contactname.FirstName, text);
-                MatchRate matchrate2 = DoubleMetaphone.Match(contactname.LastName, text);
-                if (matchrate1.Value >= _matchThreshold.Value || matchrate2.Value >= _matchThreshold.Value)
+                MatchRate firstNameRate = DoubleMetaphone.Match(contactname.FirstName, text);
+                MatchRate lastNameRate = DoubleMetaphone.Match(contactname.LastName, text);
+                if (firstNameRate.Value >= _matchThreshold.Value || lastNameRate.Value >= _matchThreshold.Value)
                 {
                     return true;
                 }
@@ -944,18 +944,18 @@ namespace DordaNia.iContact.WinClient
 
                 foreach (Organization org in contact.Contact.Organizations)
                 {
-                    LabelControl lblTitle1 = new LabelControl();
-                    lblTitle1.Text = (!string.IsNullOrEmpty(org.Title)) ?
+                    LabelControl lblOrganization = new LabelControl();
+                    lblOrganization.Text = (!string.IsNullOrEmpty(org.Title)) ?
                         string.Format("{0} ({1})", org.Name, org.Title) :
                         org.Name;
-                    lblTitle1.Top = top;
-                    lblTitle1.Left = lblTitle.Left;
-                    lblTitle1.Tag = org;
-                    lblTitle1.Show();
+                    lblOrganization.Top = top;
+                    lblOrganization.Left = lblTitle.Left;
+                    lblOrganization.Tag = org;
+                    lblOrganization.Show();
 
-                    top += lblTitle1.Height + 5;
+                    top += lblOrganization.Height + 5;
 
-                    lblTitle.Parent.Controls.Add(lblTitle1);
+                    lblTitle.Parent.Controls.Add(lblOrganization);
                 }
 
                 // Sections start below the photo even when there are few organisation lines.
@@ -1167,12 +1167,12 @@ namespace DordaNia.iContact.WinClient
                     {
                         // No dials the number as stored, Cancel aborts, and any other answer dials
                         // the cleaned number.
-                        DialogResult ok = frmCleanUpPhone.Show(phoneNumber);
-                        if (ok == DialogResult.No)
+                        DialogResult result = frmCleanUpPhone.Show(phoneNumber);
+                        if (result == DialogResult.No)
                         {
                             phoneNumber = originalNumber;
                         }
-                        else if (ok == DialogResult.Cancel)
+                        else if (result == DialogResult.Cancel)
                         {
                             return;
                         }
