@@ -51,7 +51,7 @@ namespace DordaNia.iContact.WinClient
             this.imgClear = new DevExpress.XtraEditors.PictureEdit();
             this.picWait1 = new DevExpress.XtraEditors.PictureEdit();
             this.btnSettings = new DevExpress.XtraEditors.SimpleButton();
-            this.picConntection = new DevExpress.XtraEditors.PictureEdit();
+            this.picConnection = new DevExpress.XtraEditors.PictureEdit();
             this.showMapToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.sendEmailToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.callWithSkypeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -75,7 +75,7 @@ namespace DordaNia.iContact.WinClient
             ((System.ComponentModel.ISupportInitialize)(this.picFace.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.imgClear.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picWait1.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.picConntection.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picConnection.Properties)).BeginInit();
             this.mnuTray.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -239,7 +239,7 @@ namespace DordaNia.iContact.WinClient
             // 
             this.pnlBottom.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowOnly;
             this.pnlBottom.Controls.Add(this.btnSettings);
-            this.pnlBottom.Controls.Add(this.picConntection);
+            this.pnlBottom.Controls.Add(this.picConnection);
             this.pnlBottom.Controls.Add(this.lblContactCount);
             this.pnlBottom.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.pnlBottom.Location = new System.Drawing.Point(0, 379);
@@ -307,16 +307,16 @@ namespace DordaNia.iContact.WinClient
             this.btnSettings.ToolTip = "Settings";
             this.btnSettings.Click += new System.EventHandler(this.btnSettings_Click);
             // 
-            // picConntection
+            // picConnection
             // 
-            this.picConntection.EditValue = global::DordaNia.iContact.WinClient.Properties.Resources.earth_delete;
-            this.picConntection.Location = new System.Drawing.Point(5, 6);
-            this.picConntection.Name = "picConntection";
-            this.picConntection.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
-            this.picConntection.Properties.Appearance.Options.UseBackColor = true;
-            this.picConntection.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            this.picConntection.Size = new System.Drawing.Size(16, 16);
-            this.picConntection.TabIndex = 1;
+            this.picConnection.EditValue = global::DordaNia.iContact.WinClient.Properties.Resources.earth_delete;
+            this.picConnection.Location = new System.Drawing.Point(5, 6);
+            this.picConnection.Name = "picConnection";
+            this.picConnection.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
+            this.picConnection.Properties.Appearance.Options.UseBackColor = true;
+            this.picConnection.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+            this.picConnection.Size = new System.Drawing.Size(16, 16);
+            this.picConnection.TabIndex = 1;
             // 
             // showMapToolStripMenuItem
             // 
@@ -404,7 +404,7 @@ namespace DordaNia.iContact.WinClient
             ((System.ComponentModel.ISupportInitialize)(this.picFace.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.imgClear.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picWait1.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.picConntection.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picConnection.Properties)).EndInit();
             this.mnuTray.ResumeLayout(false);
             this.ResumeLayout(false);
 
@@ -432,7 +432,7 @@ namespace DordaNia.iContact.WinClient
         private DevExpress.XtraEditors.PictureEdit imgClear;
         private DevExpress.XtraEditors.PanelControl pnlBottom;
         private DevExpress.XtraEditors.LabelControl lblContactCount;
-        private DevExpress.XtraEditors.PictureEdit picConntection;
+        private DevExpress.XtraEditors.PictureEdit picConnection;
         private DevExpress.XtraEditors.GroupControl grpNotes;
         private DevExpress.XtraEditors.LabelControl lblNotes;
         private DevExpress.XtraEditors.SimpleButton btnSettings;

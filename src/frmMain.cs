@@ -464,13 +464,13 @@ namespace DordaNia.iContact.WinClient
                     {
                         ThreadStart invoker = delegate()
                         {
-                            picConntection.Image = Resources.earth_connection;
+                            picConnection.Image = Resources.earth_connection;
                         };
                         this.Invoke(invoker);
                     }
                     else
                     {
-                        picConntection.Image = Resources.earth_connection;
+                        picConnection.Image = Resources.earth_connection;
                     }
 
                     // The page is added on the window's thread, where the lists are also searched
@@ -534,13 +534,13 @@ namespace DordaNia.iContact.WinClient
                     {
                         ThreadStart invoker = delegate()
                         {
-                            picConntection.Image = Resources.earth_delete;
+                            picConnection.Image = Resources.earth_delete;
                         };
                         this.Invoke(invoker);
                     }
                     else
                     {
-                        picConntection.Image = Resources.earth_delete;
+                        picConnection.Image = Resources.earth_delete;
                     }
                 }
             }
